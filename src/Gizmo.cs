@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Gizmo : MonoBehaviour {
+	
+	/// <summary>
+	/// Editor-only drawing. An object named "COM" gets a tiny red sphere. Any other gets a yellow
+	/// 1-unit wire cube.
+	/// </summary>
+	void OnDrawGizmos()
+	{
+        if (this.gameObject.name == "COM")
+        {
+			Gizmos.color = Color.red;
+			Gizmos.DrawSphere(transform.position, 0.01f);
+		}	
+        else{
+			Gizmos.color = Color.yellow;
+			Gizmos.DrawWireCube(transform.position, new Vector3(1, 1, 1));
+		}
+
+		
+	}
+}
