@@ -16,7 +16,8 @@ public class Fading : MonoBehaviour
     public float fadeSpeed = 0.8f;
     int drawDepth = -1000;
     float alpha = 1.0f;
-    int fadeDir = 1;
+    // Starts clearing, so the scene opens out of black.
+    int fadeDir = -1;
     float alphaAdd=0.01f;
     [HideInInspector]
     public GameObject LevelLoadFadeobj;
@@ -98,6 +99,16 @@ public class Fading : MonoBehaviour
                 ResetData();
             }
         }
+    }
+
+    /// <summary>
+    /// Draws fadeOutTexture over the whole screen at the current alpha, at drawDepth.
+    /// </summary>
+    void OnGUI()
+    {
+        GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
+        GUI.depth = drawDepth;
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
     }
 
     void ResetBool()

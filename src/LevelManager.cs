@@ -22,8 +22,9 @@ public class LevelManager : MonoBehaviour
 	int seconds;
 	int totalChild = -1;
 	/// <summary>
-	/// Only one popup can be open at a time. Only OnResumeButtonClicked and OnOkButtonClicked clear
-	/// this flag, so once the failed or completed popup opens, later Show calls do nothing.
+	/// Only one popup can be open at a time. OnResumeButtonClicked, OnOkButtonClicked and closing the
+	/// rate-us popup clear this flag, so once the failed or completed popup opens, later Show calls
+	/// do nothing.
 	/// </summary>
 	bool isPopupOpen;
 	bool isLevelStarted;
@@ -382,6 +383,7 @@ public class LevelManager : MonoBehaviour
 		SoundManager.instance.PlayButtonClickSound ();
 		Application.OpenURL("market://details?id=com.example.app" );
 		PopupsList [3].SetActive (false);
+		isPopupOpen = false;
 		ShowLevelCompletedPopup ();
 	}
 
@@ -389,6 +391,7 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager.instance.PlayButtonClickSound ();
 		PopupsList [3].SetActive (false);
+		isPopupOpen = false;
 		ShowLevelCompletedPopup ();
 	}
 

@@ -30,6 +30,7 @@ public class LevelSelect : MonoBehaviour
         if (obj.name == "FreeRoam")
         {                                    
             UnityEngine.SceneManagement.SceneManager.LoadScene("Scene_FreeRoam");
+            return;
         }
 
         // Level buttons carry their 1-based number in the tag, so tag "3" reads levelsDataList[2].

@@ -88,5 +88,6 @@ public class _GameplayManager : MonoBehaviour
         // The enum's integer value is used as the index, so the levels array must be ordered
         // Level_1 first and cover every enum value.
         levelManagerViewPresenter.levels[(int)selectLevel].gameObject.SetActive(true);
+        mControllersManager.Activate_Controller(SelectedController);
     }
 }

@@ -1,0 +1,8 @@
+/// <summary>
+/// Anything that _PauseManager pauses and resumes.
+/// </summary>
+public interface IPausable
+{
+    void OnGamePause();
+    void OnGameResume();
+}

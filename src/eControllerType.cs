@@ -1,0 +1,8 @@
+/// <summary>
+/// The craft the player flies.
+/// </summary>
+public enum eControllerType
+{
+    Helicopter,
+    Aircraft
+}
