@@ -294,8 +294,11 @@ namespace UnityStandIn
             }
             else if (o is Component c)
             {
-                if (c is MonoBehaviour b && b.live) { b.live = false; Call(b, "OnDisable"); }
-                if (c is MonoBehaviour d && d.awoken) Call(d, "OnDestroy");
+                if (c is MonoBehaviour b)
+                {
+                    if (b.live) { b.live = false; Call(b, "OnDisable"); }
+                    if (b.awoken) Call(b, "OnDestroy");
+                }
                 c.destroyed = true;
                 c.go.components.Remove(c);
             }
@@ -381,7 +384,7 @@ namespace UnityStandIn
         }
 
         /// <summary>Logs a script's exception, as Unity's console does, naming the method that threw.</summary>
-        public static void LogException(Exception e)
+        internal static void LogException(Exception e)
         {
             MethodBase where = new StackTrace(e).GetFrame(0)?.GetMethod();
             Application.Write(e.GetType().Name + ": " + e.Message + (where == null ? "" : " (in " + where.DeclaringType?.Name + "." + where.Name + ")"), LogType.Exception);
@@ -445,12 +448,12 @@ namespace UnityStandIn
         }
 
         /// <summary>Calls apply with the part done, 0 to 1, each frame for duration seconds of scaled time.</summary>
-        public static void Tween(Transform target, float duration, Action<float> apply, object owner)
+        internal static void Tween(Transform target, float duration, Action<float> apply, object owner)
         {
             tweens.Add(new Tweening { target = target, duration = duration, apply = apply, owner = owner });
         }
 
-        public static void StopTweens(object owner) { tweens.RemoveAll(t => t.owner == owner); }
+        internal static void StopTweens(object owner) { tweens.RemoveAll(t => t.owner == owner); }
 
         private static void RunTweens()
         {

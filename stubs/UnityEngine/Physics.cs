@@ -59,9 +59,10 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             bool hit = false;
+            direction = direction.normalized;
             foreach (Collider c in Active())
             {
-                float t = Enter(origin, direction.normalized, c, 0f);
+                float t = Enter(origin, direction, c, 0f);
                 if (t > 0f && t <= maxDistance && (!hit || t < hitInfo.distance))
                 {
                     hitInfo = new RaycastHit { collider = c, distance = t };
@@ -75,9 +76,10 @@ namespace UnityEngine
         public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance)
         {
             List<RaycastHit> hits = new List<RaycastHit>();
+            direction = direction.normalized;
             foreach (Collider c in Active())
             {
-                float t = Enter(origin, direction.normalized, c, radius);
+                float t = Enter(origin, direction, c, radius);
                 if (t >= 0f && t <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = t });
             }
             return hits.ToArray();
