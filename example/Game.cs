@@ -96,7 +96,7 @@ public static class Game
     private static void Look()
     {
         Console.WriteLine("scene " + Engine.SceneName + (Time.timeScale == 0f ? ", time stopped" : "")
-            + (Cursor.lockState != CursorLockMode.None || !Cursor.visible ? ", cursor " + Cursor.lockState + (Cursor.visible ? " shown" : " hidden") : ""));
+            + (Cursor.lockState != CursorLockMode.None || !Cursor.visible ? ", cursor " + Cursor.lockState + (Cursor.visible && Cursor.lockState != CursorLockMode.Locked ? " shown" : " hidden") : ""));
         foreach (GameObject go in Engine.Roots()) Show(go.transform, "  ");
         foreach (var d in GUI.drawn)
             Console.WriteLine("  GUI " + (d.text != null ? "label \"" + d.text + "\"" : "texture " + d.texture?.name) + " alpha " + d.color.a.ToString("0.00", CultureInfo.InvariantCulture) + " depth " + d.depth);

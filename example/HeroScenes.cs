@@ -21,7 +21,7 @@ public static partial class Scenes
     private static GameObject RectObject(string name, GameObject parent)
     {
         GameObject go = new GameObject(name, typeof(RectTransform));
-        go.transform.SetParent(parent.transform);
+        go.transform.SetParent(parent.transform, false);
         return go;
     }
 
@@ -105,7 +105,7 @@ public static partial class Scenes
         for (int i = 0; i < 5; i++)
         {
             LevelsData data = levels.LevelsList[i].AddComponent<LevelsData>();
-            data.Player = hero.AnimationRobot;
+            data.Player = hero.gameObject;
             data.PlayerPoint = Go("PlayerPoint", levels.LevelsList[i]).transform;
             data.PlayerPoint.position = new Vector3(10f * i, 0f, 5f);
             data.Enemies = new GameObject[i == 0 ? 2 : 1];

@@ -29,7 +29,7 @@ public static partial class Scenes
     private static GameObject Go(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
     {
         GameObject go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent.transform);
+        if (parent != null) go.transform.SetParent(parent.transform, false);
         go.tag = tag;
         go.SetActive(active);
         return go;

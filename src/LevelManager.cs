@@ -260,6 +260,7 @@ public class LevelManager : MonoBehaviour
 		UI_Panel.SetActive (false);
 		if (!isPopupOpen) {
 			isPopupOpen = true;
+			CancelInvoke ("Timer");
 			PopupsList [0].transform.localScale = new Vector3 (0f, 0f, 0f);
 			PopupsList [0].SetActive (true);
 	
@@ -295,6 +296,7 @@ public class LevelManager : MonoBehaviour
 
 		if (!isPopupOpen) {
 			isPopupOpen = true;
+			CancelInvoke ("Timer");
 			// A failure resets rateUsPopupCount.
 			GameManager.instance.rateUsPopupCount = 0;
 			PopupsList [1].transform.localScale = new Vector3 (0f, 0f, 0f);

@@ -125,7 +125,7 @@ public class HelicopterGameplayTests : PlayTest
         Assert.True(tank.IsInvoking("Shoot"));
         Assert.False(jet.IsInvoking("Shoot"));
         Do("wait 0.02");
-        Vector3 aim = (tank._target.transform.position - tank._canonPivot.position).normalized;
+        Vector3 aim = (tank._target.transform.position - tank.transform.position).normalized;
         Assert.True((tank._canonPivot.forward - aim).magnitude < 1e-4f);
         _EventManager.OnEnemyTargetLocated(false);
         Assert.False(tank.IsInvoking("Shoot"));

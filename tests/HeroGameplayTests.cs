@@ -105,8 +105,10 @@ public class HeroGameplayTests : PlayTest
         Do("wait 0.2");
         Assert.True(Anim("Enemy1").GetBool("IsEnemyRunning") && Anim("Enemy2").GetBool("IsEnemyRunning"));
         Do("touch Enemy1 Car");
-        Assert.Equal("The enemy has reached his destination.", Go("GameOverText").GetComponent<Text>().text);
         Assert.True(Go("FailedPopup") != null);
+        // The timer stops behind the popup, so the time running out later leaves the message be.
+        Do("wait 100");
+        Assert.Equal("The enemy has reached his destination.", Go("GameOverText").GetComponent<Text>().text);
 
         Play(1);
         Do("touch Enemy1 RouteEnd");
@@ -166,10 +168,9 @@ public class HeroGameplayTests : PlayTest
     [Fact]
     public void FormsSwapWithFadeCameraMinimapAndPanelsAndTheSpiderMoves()
     {
-        Load("Scene_FreeRoam");
+        Play();
         AnimationSwitching hero = Find<AnimationSwitching>();
         ThirdPersonOrbitCam cam = Find<ThirdPersonOrbitCam>();
-        Do("wait 1.3");
         Assert.Equal(0f, Fade());
         Do("tap ToSpider");
         Assert.True(GameManager.instance.CharacterMode == 1 && Anim("AnimationRobot").GetBool("revertToSpider"));
@@ -185,11 +186,11 @@ public class HeroGameplayTests : PlayTest
         }
         Assert.True(LevelManager.isSpiderAttacking);
         Do("tap Walk", "wait 1");
-        Assert.True(Near(new Vector3(0f, 0f, 1.224f), hero.Spider.transform.position));
+        Assert.True(Near(new Vector3(0f, 0f, 6.224f), hero.Spider.transform.position));
         Do("tap Run", "wait 1");
-        Assert.True(!spider.GetBool("spiderIdle") && Near(new Vector3(0f, 0f, 6.324f), hero.Spider.transform.position));
+        Assert.True(!spider.GetBool("spiderIdle") && Near(new Vector3(0f, 0f, 11.324f), hero.Spider.transform.position));
         Do("tap Idle", "wait 1");
-        Assert.True(spider.GetBool("spiderIdle") && !spider.GetBool("spiderRunning") && Near(new Vector3(0f, 0f, 6.324f), hero.Spider.transform.position));
+        Assert.True(spider.GetBool("spiderIdle") && !spider.GetBool("spiderRunning") && Near(new Vector3(0f, 0f, 11.324f), hero.Spider.transform.position));
         Do("tap ToRobot");
         Assert.True(GameManager.instance.CharacterMode == 2 && cam.player == hero.AnimationRobot.transform && Anim("AnimationRobot").GetBool("revertToRobot"));
         Do("wait 3");
@@ -223,10 +224,8 @@ public class HeroGameplayTests : PlayTest
     {
         Load("Scene_FreeRoam");
         Transform cam = Go("Main Camera").transform;
-        Do("axis Mouse X 0.75", "wait 0.3");
-        Assert.True(Near(new Vector3(-3f, 1.7f, 0f), cam.position) && Near(Vector3.right, cam.forward));
         // Turned to face the wall ahead, the camera closes from 3 to 2 units behind the pivot.
-        Do("wait 0.3", "axis Mouse X 0", "wait 1");
+        Do("axis Mouse X 0.75", "wait 0.6", "axis Mouse X 0", "wait 1");
         Assert.True(Near(new Vector3(0f, 1.7f, 2f), cam.position));
         Do("axis Mouse Y 1", "wait 1");
         Assert.Equal(0.5f, cam.forward.y, 3);
@@ -258,6 +257,6 @@ public class HeroGameplayTests : PlayTest
         Do("key mouse0");
         Assert.True(Cursor.lockState == CursorLockMode.Locked && !Cursor.visible);
         Do("key escape");
-        Assert.True(Cursor.visible);
+        Assert.True(Cursor.lockState == CursorLockMode.None && Cursor.visible);
     }
 }

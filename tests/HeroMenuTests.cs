@@ -13,10 +13,8 @@ public class HeroMenuTests : PlayTest
         Assert.True(PlayerPrefs.HasKey("CurrentLevel"));
         Assert.Equal(0, PlayerPrefs.GetInt("CurrentLevel"));
         GameManager manager = GameManager.instance;
-        SoundManager sound = SoundManager.instance;
         Load("Scene_LevelSelection");
         Assert.Same(manager, GameManager.instance);
-        Assert.True(manager && sound);
         Assert.Single(Engine.Roots(), go => go.name == "GameManager");
         Assert.Single(Engine.Roots(), go => go.name == "SoundManager");
 

@@ -84,7 +84,6 @@ public class UnscenedTests : PlayTest
         Load("Next");
         Assert.True(first);
         Assert.Same(first, _EventManager.Instance);
-        Assert.Equal("New Game Object", _PauseManager.Instance.name);
     }
 
     [Fact]

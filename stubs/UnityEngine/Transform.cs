@@ -34,8 +34,8 @@ namespace UnityEngine
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-        /// <summary>Keeps the world position and rotation; the object's active state follows the new parent.</summary>
-        public void SetParent(Transform p)
+        /// <summary>Keeps the world position and rotation, or the local ones; the object's active state follows the new parent.</summary>
+        public void SetParent(Transform p, bool worldPositionStays = true)
         {
             Vector3 pos = position;
             Quaternion rot = rotation;
@@ -43,8 +43,11 @@ namespace UnityEngine
             if (parentValue != null) parentValue.children.Remove(this);
             parentValue = p;
             if (p != null) p.children.Add(this);
-            position = pos;
-            rotation = rot;
+            if (worldPositionStays)
+            {
+                position = pos;
+                rotation = rot;
+            }
             Engine.Moved(go, was);
         }
 
