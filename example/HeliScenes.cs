@@ -107,9 +107,7 @@ public static partial class Scenes
         checkpoints.AddComponent<CheckpointManager_ViewPresenter>();
         for (int i = 0; i < 3; i++)
             Collider<Collider>(Go("CheckpointTrigger" + i, Add<Checkpoint>("Checkpoint" + i, checkpoints).gameObject), true).gameObject.AddComponent<Checkpoint_Behaviour>();
-        GameObject water = Go("Water", null, true, "Water");
-        water.AddComponent<Rigidbody>();
-        Collider<Collider>(water, true);
+        Collider<Collider>(Go("Water", null, true, "Water"), true);
         Collider<Collider>(Go("Building"), false);
     }
 
@@ -133,6 +131,7 @@ public static partial class Scenes
     private static void Damage(GameObject craft, GameObject crashCamera)
     {
         Collider<Collider>(craft, false);
+        craft.AddComponent<Rigidbody>();
         AudioSource audio = craft.AddComponent<AudioSource>();
         PlayerDamage damage = craft.AddComponent<PlayerDamage>();
         damage._hitSmokePs = Add<ParticleSystem>("Smoke", craft);

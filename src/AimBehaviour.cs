@@ -25,8 +25,8 @@ public class AimBehaviour : GenericBehaviour
 		{
 			// Activate aim mode.
 			behaviourManager.RegisterBehaviour(this.behaviourCode);
-            // Only the x component comes from the camera; y, z and w keep the weapon's own values.
-            _missileWeapon.localRotation = new Quaternion(Camera.main.transform.localRotation.x, _missileWeapon.localRotation.y, _missileWeapon.localRotation.z, _missileWeapon.localRotation.w);
+            // Only the pitch comes from the camera; the weapon keeps its own yaw and roll.
+            _missileWeapon.localRotation = Quaternion.Euler(Camera.main.transform.localEulerAngles.x, _missileWeapon.localEulerAngles.y, _missileWeapon.localEulerAngles.z);
 
         }
 		else if (behaviourManager.IsCurrentBehaviour(this.behaviourCode))

@@ -116,6 +116,7 @@ public class AnimationSwitching : MonoBehaviour {
 			isSpiderEnabled = true;
 			isRobotEnabled = false;
 
+			StopCoroutine ("RevertToRobot");
 			ChangeFlyingRobotToRobot ();
 
             // Clearing the opposite flag keeps the animator from seeing both transitions requested
@@ -143,6 +144,7 @@ public class AnimationSwitching : MonoBehaviour {
 
             ThirdPersonOrbitCam t = GameObject.Find("Main Camera").GetComponent<ThirdPersonOrbitCam>();
             t.RobotTargetEnable();
+            StopCoroutine ("RevertToSpider");
             ChangeSpiderToRobot();
             robotAnimator.SetBool ("revertToRobot", true);
 			robotAnimator.SetBool ("revertToSpider", false);
@@ -160,6 +162,8 @@ public class AnimationSwitching : MonoBehaviour {
 		isRunning = false;
 		isIdle = false;
 
+		spiderAnimator.SetBool ("spiderIdle", false);
+		spiderAnimator.SetBool ("spiderRunning", false);
 		spiderAnimator.SetBool ("spiderWalking", true);
 	}
 
@@ -170,6 +174,7 @@ public class AnimationSwitching : MonoBehaviour {
 		isIdle = false;
 
 		spiderAnimator.SetBool ("spiderIdle", false);
+		spiderAnimator.SetBool ("spiderWalking", false);
 		spiderAnimator.SetBool ("spiderRunning", true);
 	}
 
@@ -210,15 +215,15 @@ public class AnimationSwitching : MonoBehaviour {
             Spider.GetComponent<CharacterController>().Move(Spider.transform.forward * 5 * Time.deltaTime);						
 		}
 
-		// GetKey is true every frame while the key is held, so each of these actions repeats as
-		// long as the key is down.
-		if ( Input.GetKey ( "x" ) ) {
+		// GetKey is true every frame while the key is held, so those bools are set again as long
+		// as the key is down; the swap (x) and the attack (a) start once a press, with GetKeyDown.
+		if ( Input.GetKeyDown ( "x" ) ) {
             robotAnimator.SetBool ("revertToSpider", true);
             StartCoroutine("RevertToSpider");
 
 		}
 
-		if ( Input.GetKey ( "a" ) ) {
+		if ( Input.GetKeyDown ( "a" ) ) {
             LevelManager.isSpiderAttacking = true;
 
 			spiderAnimator.SetBool ("spiderAttacking", true);

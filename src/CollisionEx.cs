@@ -78,9 +78,8 @@ public class CollisionEx : MonoBehaviour {
         if (coll.CompareTag("Water"))
         {           
 
-            // This makes the water object's Rigidbody kinematic, not the player's. A water object
-            // without a Rigidbody throws here.
-            coll.gameObject.GetComponent<Rigidbody>().isKinematic = true;
+            // The player's own Rigidbody stops moving in the water.
+            GetComponent<Rigidbody>().isKinematic = true;
             _playerDamage.ApplyDamage(201);
         }
     }

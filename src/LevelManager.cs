@@ -120,7 +120,7 @@ public class LevelManager : MonoBehaviour
 		LevelsMissionTarget [GameManager.instance.selectedLevel].transform.localScale = new Vector3 (0f, 0f, 0f);
 		LevelsMissionTarget [GameManager.instance.selectedLevel].SetActive (true);
 		// Play freezes 1 s after the mission target shows, and OKLevelsMissionTarget sets
-		// timeScale back to 1.
+		// timeScale back to 1, or cancels the freeze if it has not come yet.
 		Invoke ("StopGamePlay", 1f);
 	}
 
@@ -239,6 +239,7 @@ public class LevelManager : MonoBehaviour
 	public void OKLevelsMissionTarget()
 	{
 		LevelsMissionTarget [GameManager.instance.selectedLevel].SetActive (false);
+		CancelInvoke ("StopGamePlay");
 		Time.timeScale = 1;
 	}
 
@@ -266,10 +267,10 @@ public class LevelManager : MonoBehaviour
 	
 
 			Debug.Log ("Current Level Completed "+GameManager.instance.selectedLevel);
-			// The pre-increment moves selectedLevel to the next level whether or not it is locked,
-			// so the next scene load plays that level. Unlocking happens only if that level was
-			// still locked.
-			if (((Level)GameManager.instance.levelsDataList [++GameManager.instance.selectedLevel]).isLocked == true) {
+			// Unless this is the last level, the pre-increment moves selectedLevel to the next level
+			// whether or not it is locked, so the next scene load plays that level. Unlocking happens
+			// only if that level was still locked.
+			if (GameManager.instance.selectedLevel + 1 < GameManager.instance.levelsDataList.Count && ((Level)GameManager.instance.levelsDataList [++GameManager.instance.selectedLevel]).isLocked == true) {
 				Debug.Log ("After Increment Selected Level"+GameManager.instance .selectedLevel);
 
 				PlayerPrefs.SetInt ("CurrentLevel", GameManager.instance.selectedLevel);
@@ -311,7 +312,8 @@ public class LevelManager : MonoBehaviour
 			isPopupOpen = true;
 			PopupsList [2].transform.localScale = new Vector3 (0f, 0f, 0f);
 			PopupsList [2].SetActive (true);
-			// The interstitial and the freeze come 1 s later, while time is still running.
+			// The interstitial and the freeze come 1 s later, while time is still running, unless
+			// Resume comes first.
 			Invoke ("PauseAll", 1f);
 		}
 	}
@@ -374,6 +376,7 @@ public class LevelManager : MonoBehaviour
 	{
 		SoundManager.instance.PlayButtonClickSound ();
 		isPopupOpen = false;
+		CancelInvoke ("PauseAll");
 		UI_Panel.SetActive (true);
 		Time.timeScale = 1;
 		// Only the pause popup is closed here.

@@ -17,6 +17,10 @@ public class MainView : MonoBehaviour {
 	void Start () {
         // timeScale is global and persists across scene loads, so it is reset to 1 on entry.
         Time.timeScale = 1;
+        // The volume is global and outlives the scene, so the flag and icons are read from it.
+        isSoundOn = AudioListener.volume > 0;
+        SoundOn.SetActive(isSoundOn);
+        SoundOff.SetActive(!isSoundOn);
         Invoke("SetViewContents", 0.1f);
 	}
 

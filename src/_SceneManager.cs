@@ -41,8 +41,8 @@ public class _SceneManager : PersistentSingleton<_SceneManager>
             {
                 Debug.Log("Tap to start...");
                 // GetKeyDown is true only on the frame of the press, so it is checked every frame
-                // while waiting.
-                ao.allowSceneActivation = activateScene ? true : Input.GetKeyDown(keyCode);//Start Loading the Scene.
+                // while waiting, and a press once seen is kept.
+                ao.allowSceneActivation = activateScene ? true : ao.allowSceneActivation || Input.GetKeyDown(keyCode);//Start Loading the Scene.
             }
             yield return null;
         }

@@ -420,6 +420,8 @@ namespace UnityStandIn
             return co;
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner, string method) { routines.RemoveAll(co => co.owner == owner && co.method == method); }
+
         /// <summary>Runs the routine to its next yield; false once it has ended.</summary>
         private static bool Advance(Coroutine co)
         {

@@ -69,7 +69,7 @@ public class HelicopterGameplayTests : PlayTest
         Load("Scene_Gameplay");
         helicopter = Go("Helicopter");
         Do("touch Helicopter Water", "wait 0.6");
-        Assert.True(Go("Water").GetComponent<Rigidbody>().isKinematic);
+        Assert.True(helicopter.GetComponent<Rigidbody>().isKinematic);
         Assert.False(helicopter.activeSelf);
     }
 

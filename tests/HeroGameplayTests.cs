@@ -58,8 +58,9 @@ public class HeroGameplayTests : PlayTest
         Do("tap Skip");
         Assert.True(Go("Level1") != null && Go("Skip") == null && Go("Story1") == null);
         log.Clear();
-        Do("wait 1.6", "tap MissionOK", "wait 8");
+        Do("wait 0.6", "tap MissionOK", "wait 8");
         Assert.False(Logged("Selected Level"));
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -90,6 +91,8 @@ public class HeroGameplayTests : PlayTest
         Assert.True(Time.timeScale == 0f && Logged("interstitial 2"));
         Do("tap Resume");
         Assert.True(Go("PausedPopup") == null && Go("HUD") != null && Time.timeScale == 1f);
+        Do("tap Pause", "wait 0.5", "tap Resume", "wait 1");
+        Assert.Equal(1f, Time.timeScale);
         Do("tap Pause", "tap Restart");
         Assert.True(Find<LevelManager>() != levels && Logged("interstitial 1"));
         Do("wait 0.02", "tap Pause", "tap MainMenu");
@@ -163,6 +166,10 @@ public class HeroGameplayTests : PlayTest
             Assert.True(Go("RateUsPopup") == null && Go("CompletedPopup") != null);
         }
         Assert.True(Logged("Application.OpenURL: market://"));
+        Level(9);
+        Do("tap RateUs", "tap Later");
+        Assert.True(Go("CompletedPopup") != null && GameManager.instance.selectedLevel == 9);
+        Assert.False(Logged("Exception"));
     }
 
     [Fact]
@@ -198,6 +205,11 @@ public class HeroGameplayTests : PlayTest
         Assert.True(Near(hero.Spider.transform.position, hero.FlyingRobot.transform.position));
         Do("key x", "wait 3");
         Assert.True(hero.Spider.activeSelf && Near(hero.Spider.transform.position, hero.FlyingRobot.transform.position));
+        // A switch back within the 3 s stops the pending swap of the form left.
+        Do("tap ToSpider", "wait 1", "tap ToRobot", "wait 1", "tap ToSpider", "wait 2.5");
+        Assert.True(!hero.Spider.activeSelf && !hero.FlyingRobot.activeSelf && hero.AnimationRobot.activeSelf);
+        Do("wait 0.6");
+        Assert.True(hero.Spider.activeSelf && cam.player == hero.Spider.transform);
     }
 
     [Fact]

@@ -56,6 +56,20 @@ namespace UnityEngine
 
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
+        /// <summary>The angles, each 0 to 360, that Euler turns back into this rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double ex = Math.Asin(Mathf.Clamp(2f * (w * x - y * z), -1f, 1f));
+                double ey = Math.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
+                double ez = Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
+                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+            }
+        }
+
+        private static float Degrees(double radians) { return (float)((radians * 180.0 / Math.PI + 360.0) % 360.0); }
+
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
             return new Quaternion(

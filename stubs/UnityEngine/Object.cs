@@ -96,7 +96,15 @@ namespace UnityEngine
 
         /// <summary>Runs the routine up to its first yield now, then on the engine's frames.</summary>
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Engine.Call(this, methodName)); }
+        public Coroutine StartCoroutine(string methodName)
+        {
+            Coroutine co = StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+            co.method = methodName;
+            return co;
+        }
+
+        /// <summary>Stops every routine of this behaviour that was started by the name.</summary>
+        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 
         public static void print(object message) { Debug.Log(message); }
     }
@@ -105,6 +113,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator body;
+        internal string method;
         internal double resumeAt;
         internal int frame;
     }

@@ -33,6 +33,7 @@ namespace UnityEngine
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 
         /// <summary>Keeps the world position and rotation, or the local ones; the object's active state follows the new parent.</summary>
         public void SetParent(Transform p, bool worldPositionStays = true)
