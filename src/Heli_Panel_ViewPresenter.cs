@@ -56,7 +56,7 @@ public class Heli_Panel_ViewPresenter : MonoBehaviour
             }
             
             // This panel's direct parent must carry _UIController, or the click fails.
-            base.transform.parent.GetComponent<_UIController>().OnHelicopterFirePressed();
+            transform.parent.GetComponent<_UIController>().OnHelicopterFirePressed();
         });
     }
 }

@@ -22,7 +22,7 @@ public class PlayerDamage : MonoBehaviour
 			// The sound manager is found by scene search on first use and cached after that.
 			if (_soundManager.IsNull())
 			{
-				_soundManager = UnityEngine.Object.FindObjectOfType<_SoundManager>();
+				_soundManager = FindObjectOfType<_SoundManager>();
 			}
 			return _soundManager;
 		}
@@ -30,13 +30,13 @@ public class PlayerDamage : MonoBehaviour
 
 	private void OnEnable()
 	{
-		if ((bool)_hitSmokePs)
+		if (_hitSmokePs)
 		{
-			_hitSmokePs.gameObject.SetActive(value: false);
+			_hitSmokePs.gameObject.SetActive(false);
 		}
-		if ((bool)_hitFirePs)
+		if (_hitFirePs)
 		{
-			_hitFirePs.gameObject.SetActive(value: false);
+			_hitFirePs.gameObject.SetActive(false);
 		}
 	}
 
@@ -48,12 +48,12 @@ public class PlayerDamage : MonoBehaviour
 	public void ApplyDamage(int _damageAmount)
 	{
 		_audioSource.PlayOneShot(mSoundManager.Sfx_RadioCalls[3]);
-		Debug.Log("Apply Damage of " + base.gameObject.name + " is called. APPLYING DAMAGE");
+		Debug.Log("Apply Damage of " + gameObject.name + " is called. APPLYING DAMAGE");
 		_playerHealth -= _damageAmount;
 		// Smoke covers health 50 to 79. For example, 100 minus 25 leaves 75, which shows smoke.
-		if (_playerHealth < 80 && _playerHealth >= 50 && (bool)_hitSmokePs)
+		if (_playerHealth < 80 && _playerHealth >= 50 && _hitSmokePs)
 		{
-			_hitSmokePs.gameObject.SetActive(value: true);
+			_hitSmokePs.gameObject.SetActive(true);
 		}
 		// Below 50, fire shows and the radio clip repeats every 5 s, starting after 1 s. The
 		// IsInvoking check keeps later hits from stacking extra repeats.
@@ -64,9 +64,9 @@ public class PlayerDamage : MonoBehaviour
 			{
 				InvokeRepeating("DamageSound", 1f, 5f);
 			}
-			if ((bool)_hitFirePs)
+			if (_hitFirePs)
 			{
-				_hitFirePs.gameObject.SetActive(value: true);
+				_hitFirePs.gameObject.SetActive(true);
 			}
 		}
 		// Health can go below zero, so every hit at 0 or lower calls Explode again.

@@ -25,32 +25,32 @@ public class TrafficVehicleManager : MonoBehaviour
 	public void Car_Explosion()
 	{
 		// Spline movement stops first, so the wreck stays where it was hit.
-		if ((bool)base.gameObject.GetComponent<SWS.splineMove>())
+		if (gameObject.GetComponent<SWS.splineMove>())
 		{
-			base.gameObject.GetComponent<SWS.splineMove>().Stop();
+			gameObject.GetComponent<SWS.splineMove>().Stop();
 		}
-		if ((bool)_carAlarm && (bool)_audioSource)
+		if (_carAlarm && _audioSource)
 		{
 			_audioSource.PlayOneShot(_carAlarm);
 		}
-		if ((bool)_explosionPS)
+		if (_explosionPS)
 		{
-			_explosionPS.SetActive(value: true);
+			_explosionPS.SetActive(true);
 		}
-		if ((bool)_trafficPS)
+		if (_trafficPS)
 		{
-			_trafficPS.SetActive(value: true);
+			_trafficPS.SetActive(true);
 		}
 		// The root mesh and the direct child meshes get the burned material.
-		if ((bool)GetComponent<MeshRenderer>())
+		if (GetComponent<MeshRenderer>())
 		{
 			GetComponent<MeshRenderer>().material = _burnedCarMaterial;
 		}
 		// Looping over the transform reaches only direct children, so deeper descendants keep
 		// their materials.
-		foreach (Transform item in base.transform)
+		foreach (Transform item in transform)
 		{
-			if ((bool)item.GetComponent<MeshRenderer>())
+			if (item.GetComponent<MeshRenderer>())
 			{
 				item.GetComponent<MeshRenderer>().material = _burnedCarMaterial;
 			}
