@@ -90,8 +90,7 @@ public class Fading : MonoBehaviour
             { 
                 faderColorA = fader.color.a - alphaAdd;
             }            
-           Color temp = new Color(0.0f,0.0f,0.0f,faderColorA);
-            fader.color = temp;
+            fader.color = new Color(0.0f,0.0f,0.0f,faderColorA);
 
             // Stops at either end so the fader's alpha is not stepped any further.
             if (faderColorA <= 0 || faderColorA >= 1.0f)

@@ -23,7 +23,7 @@ public class LevelObjective
 	public void Reset()
 	{
 		// The chained assignment zeroes all five counters in one statement.
-		_shipsToDestroy = (_jetsToDestroy = (_helicoptersToDestroy = (_tanksToDestroy = (_antiAircraftsToDestroy = 0f))));
+		_shipsToDestroy = _jetsToDestroy = _helicoptersToDestroy = _tanksToDestroy = _antiAircraftsToDestroy = 0f;
 	}
 
 	/// <summary>

@@ -57,9 +57,7 @@ public class SpiderAttack : MonoBehaviour
                     // Only level 1 plays the death animation here.
                     if (other.gameObject.GetComponent<Enemy>().isEnemyDie == true)
                     {
-                        Animator anim;
-                        anim = other.gameObject.GetComponent<Animator>();
-                        anim.SetBool("isEnemyDead", true);
+                        other.gameObject.GetComponent<Animator>().SetBool("isEnemyDead", true);
 
                     }
 

@@ -21,17 +21,13 @@ public class SpiderController : MonoBehaviour
         // points.
         if (CrossPlatformInputManager.GetAxis("Vertical") != 0)
         {
-            Animator anim;
-            anim = gameObject.GetComponent<Animator>();
-            anim.SetBool("spiderWalking", true);
+            GetComponent<Animator>().SetBool("spiderWalking", true);
             // Time.deltaTime keeps speed in units per second regardless of frame rate.
             controller.Move(transform.forward * speed * Time.deltaTime);
         }
         else
         {
-            Animator anim;
-            anim = gameObject.GetComponent<Animator>();
-            anim.SetBool("spiderWalking", false);
+            GetComponent<Animator>().SetBool("spiderWalking", false);
             controller.Move(Vector3.zero);
         }
     }
