@@ -64,8 +64,8 @@ public class AnimationSwitching : MonoBehaviour {
 		Spider.transform.position = new Vector3 (AnimationRobot.transform.position.x, AnimationRobot.transform.position.y, AnimationRobot.transform.position.z);
 		// The camera is looked up by name on every switch. This fails if no object is named
 		// exactly "Main Camera".
-		ThirdPersonOrbitCam t = GameObject.Find ("Main Camera").GetComponent<ThirdPersonOrbitCam>();
-        t.SpiderTargetEnable();
+		ThirdPersonOrbitCam orbitCam = GameObject.Find ("Main Camera").GetComponent<ThirdPersonOrbitCam>();
+        orbitCam.SpiderTargetEnable();
 		yield return new WaitForSeconds (0.5f);
 	}
 
@@ -142,8 +142,8 @@ public class AnimationSwitching : MonoBehaviour {
 			isSpiderEnabled = false;
 			isRobotEnabled = true;
 
-            ThirdPersonOrbitCam t = GameObject.Find("Main Camera").GetComponent<ThirdPersonOrbitCam>();
-            t.RobotTargetEnable();
+            ThirdPersonOrbitCam orbitCam = GameObject.Find("Main Camera").GetComponent<ThirdPersonOrbitCam>();
+            orbitCam.RobotTargetEnable();
             StopCoroutine ("RevertToSpider");
             ChangeSpiderToRobot();
             robotAnimator.SetBool ("revertToRobot", true);

@@ -17,7 +17,7 @@ public class CarFinalPoint : MonoBehaviour {
             other.gameObject.GetComponent<SWS.splineMove>().Stop();
 
             //for Score
-            LevelsData myscript;
+            LevelsData levelsData;
             
                 // Picks the scene object named for the current level to record the result.
                 switch (GameManager.instance.selectedLevel + 1)
@@ -25,32 +25,32 @@ public class CarFinalPoint : MonoBehaviour {
 
 
                     case 1:
-                        myscript = GameObject.Find("Level1").GetComponent<LevelsData>();
+                        levelsData = GameObject.Find("Level1").GetComponent<LevelsData>();
                         break;
                     case 2:
-                        myscript = GameObject.Find("Level2").GetComponent<LevelsData>();
+                        levelsData = GameObject.Find("Level2").GetComponent<LevelsData>();
                         break;
                     case 3:
-                        myscript = GameObject.Find("Level3").GetComponent<LevelsData>();
+                        levelsData = GameObject.Find("Level3").GetComponent<LevelsData>();
                         break;
                     case 4:
-                        myscript = GameObject.Find("Level4").GetComponent<LevelsData>();
+                        levelsData = GameObject.Find("Level4").GetComponent<LevelsData>();
                         break;
                     case 5:
-                        myscript = GameObject.Find("Level5").GetComponent<LevelsData>();
+                        levelsData = GameObject.Find("Level5").GetComponent<LevelsData>();
                         break;
                     // Levels outside one to five leave the score unchanged.
                     default:
-                        myscript = null;
+                        levelsData = null;
                         break;
                 }
            
 
 
             // Each named level object must exist in the scene before the lookup runs.
-            if (myscript != null)
+            if (levelsData != null)
             {
-                myscript.UpdateLevel();
+                levelsData.UpdateLevel();
             }
 
         }

@@ -27,12 +27,12 @@ public class CarMissions : MonoBehaviour
             other.gameObject.GetComponent<Enemy>().isMissionCompleted = true;
 
             //for Score
-            LevelsData myscript = GameObject.Find("Level1").GetComponent<LevelsData>();
+            LevelsData levelsData = GameObject.Find("Level1").GetComponent<LevelsData>();
             // GameObject.Find must locate an object named Level1 first, or the GetComponent call
             // throws.
-            if (myscript != null)
+            if (levelsData != null)
             {
-                myscript.UpdateLevel();
+                levelsData.UpdateLevel();
             }
 
         }

@@ -31,7 +31,7 @@ public class ControllersManager : MonoBehaviour {
     }
 
     [SerializeField] private AircraftControllerManager_ViewPresenter _aircraftController;
-    public AircraftControllerManager_ViewPresenter _mAircraftController
+    public AircraftControllerManager_ViewPresenter mAircraftController
     {
         get{
             if(_aircraftController.IsNull()){
@@ -54,7 +54,7 @@ public class ControllersManager : MonoBehaviour {
             Debug.Log("Inside fighter plane");
 
             mHelicopterController.gameObject.SetActive(false);
-            _mAircraftController.gameObject.SetActive(true);    
+            mAircraftController.gameObject.SetActive(true);    
 
         }
         else if (controller == eControllerType.Helicopter)
@@ -62,7 +62,7 @@ public class ControllersManager : MonoBehaviour {
             Debug.Log("Inside helicopter controller");
 
             mHelicopterController.gameObject.SetActive(true);
-            _mAircraftController.gameObject.SetActive(false);
+            mAircraftController.gameObject.SetActive(false);
         }
         // Called after the activation change so the UI matches the controller that is now active.
         mUIController.Switch_Controllers_UI();

@@ -57,16 +57,16 @@ public class Fading : MonoBehaviour
     }
     #endregion
 
-    IEnumerator FaderIn(float Time)
+    IEnumerator FaderIn(float delay)
     {
      
-        yield return new WaitForSeconds(Time);
+        yield return new WaitForSeconds(delay);
         BeginFade(1);
         StartCoroutine(FaderOut(3.0f));
     }
-    IEnumerator FaderOut(float Time)
+    IEnumerator FaderOut(float delay)
     {
-        yield return new WaitForSeconds(Time);
+        yield return new WaitForSeconds(delay);
         BeginFade(-1);
     }
 

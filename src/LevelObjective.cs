@@ -29,9 +29,9 @@ public class LevelObjective
 	/// <summary>
 	/// Compares only the five counts. The _objective text is ignored.
 	/// </summary>
-	public static bool operator ==(LevelObjective b, LevelObjective c)
+	public static bool operator ==(LevelObjective _achieved, LevelObjective _target)
 	{
-		if (b._shipsToDestroy == c._shipsToDestroy && b._jetsToDestroy == c._jetsToDestroy && b._helicoptersToDestroy == c._helicoptersToDestroy && b._tanksToDestroy == c._tanksToDestroy && b._antiAircraftsToDestroy == c._antiAircraftsToDestroy)
+		if (_achieved._shipsToDestroy == _target._shipsToDestroy && _achieved._jetsToDestroy == _target._jetsToDestroy && _achieved._helicoptersToDestroy == _target._helicoptersToDestroy && _achieved._tanksToDestroy == _target._tanksToDestroy && _achieved._antiAircraftsToDestroy == _target._antiAircraftsToDestroy)
 		{
 			return true;
 		}
@@ -51,9 +51,9 @@ public class LevelObjective
 		return false;
 	}
 
-	public static bool operator !=(LevelObjective b, LevelObjective c)
+	public static bool operator !=(LevelObjective _achieved, LevelObjective _target)
 	{
-		if (b._shipsToDestroy != c._shipsToDestroy || b._jetsToDestroy != c._jetsToDestroy || b._helicoptersToDestroy != c._helicoptersToDestroy || b._tanksToDestroy != c._tanksToDestroy || b._antiAircraftsToDestroy != c._antiAircraftsToDestroy)
+		if (_achieved._shipsToDestroy != _target._shipsToDestroy || _achieved._jetsToDestroy != _target._jetsToDestroy || _achieved._helicoptersToDestroy != _target._helicoptersToDestroy || _achieved._tanksToDestroy != _target._tanksToDestroy || _achieved._antiAircraftsToDestroy != _target._antiAircraftsToDestroy)
 		{
 			return true;
 		}

@@ -47,7 +47,7 @@ public class SpiderAttack : MonoBehaviour
             }
 
             //for Score
-            LevelsData myscript;
+            LevelsData levelsData;
             // selectedLevel is zero-based; adding one matches the Level1 to Level5 object names.
             switch (GameManager.instance.selectedLevel + 1)
             {
@@ -61,31 +61,31 @@ public class SpiderAttack : MonoBehaviour
 
                     }
 
-                    myscript = GameObject.Find("Level1").GetComponent<LevelsData>();
+                    levelsData = GameObject.Find("Level1").GetComponent<LevelsData>();
                     break;
                 case 2:
-                    myscript = GameObject.Find("Level2").GetComponent<LevelsData>();
+                    levelsData = GameObject.Find("Level2").GetComponent<LevelsData>();
                     break;
                 case 3:
-                    myscript = GameObject.Find("Level3").GetComponent<LevelsData>();
+                    levelsData = GameObject.Find("Level3").GetComponent<LevelsData>();
                     break;
                 case 4:
-                    myscript = GameObject.Find("Level4").GetComponent<LevelsData>();
+                    levelsData = GameObject.Find("Level4").GetComponent<LevelsData>();
                     break;
                 case 5:
-                    myscript = GameObject.Find("Level5").GetComponent<LevelsData>();
+                    levelsData = GameObject.Find("Level5").GetComponent<LevelsData>();
                     break;
                 // Level numbers above five get no score update.
                 default:
-                    myscript = null;
+                    levelsData = null;
                     break;
             }
 
 
 
-            if (myscript != null)
+            if (levelsData != null)
             {
-                myscript.UpdateLevel();
+                levelsData.UpdateLevel();
             }
 
         }

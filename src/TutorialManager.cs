@@ -46,7 +46,7 @@ public class TutorialManager : MonoBehaviour
         // and they build up.
         mTutorialUIManager.Reset_UI();
         _tutorialTextCounter = 0;
-        mControllersManager._mAircraftController.gameObject.SetActive(false);
+        mControllersManager.mAircraftController.gameObject.SetActive(false);
         mControllersManager.mHelicopterController.gameObject.SetActive(true);
         _activeController = eControllerType.Helicopter;
         mTutorialUIManager._helicopterPanel.gameObject.SetActive(true);
@@ -105,7 +105,7 @@ public class TutorialManager : MonoBehaviour
                 {
                     mControllersManager.mHelicopterController.gameObject.SetActive(false);
                     mTutorialUIManager._helicopterPanel.gameObject.SetActive(false);
-                    mControllersManager._mAircraftController.gameObject.SetActive(true);
+                    mControllersManager.mAircraftController.gameObject.SetActive(true);
                     mTutorialUIManager._aircraftpanel.gameObject.SetActive(true);
                     mTutorialUIManager._aircraftpanel._verticalTiltControls.SetActive(true);
                     break;
